@@ -1,0 +1,3 @@
+public class Notificator {
+    public enum Type { None }
+}

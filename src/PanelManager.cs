@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PanelManager : MonoBehaviour {
+    public static PanelManager Instance;
+
+    public PermanentEffectPanel PermanentEffectPanel;
+
+    void Awake() {
+        Instance = this;
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public static class Prefs {
+    public static class Time {
+        public static readonly WaitForFixedUpdate fixedUpdate = new WaitForFixedUpdate();
+    }
+}

@@ -1,0 +1,4 @@
+public enum Sound {
+    click,
+    book_flip
+}

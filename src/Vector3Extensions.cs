@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public static class Vector3Extensions {
+    public static Vector3 SetY(this Vector3 vector, float y) {
+        vector.y = y;
+        return vector;
+    }
+}
