@@ -15,7 +15,6 @@ void Show(Transform t, string indent) {
     foreach(var child in t.children) if(child.gameObject.activeSelf) Show(child, indent + "  ");
 }
 
-// Names the step, runs a fixed step, shows the screen.
 void Step(string step) {
     Console.WriteLine($"\n> {step}");
     MonoBehaviour.FixedStep();

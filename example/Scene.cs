@@ -47,7 +47,7 @@ public class Scene {
             Sprite("combat_" + cards[i].name);
             PlayerInfo.Instance.unlockedBattleCards.Add(cards[i].name);
         }
-        PlayerInfo.Instance.battleCards.AddRange(cards.Take(3).Select(card => card.gameObject));
+        PlayerInfo.Instance.battleCards.AddRange(cards.Take(2).Select(card => card.gameObject));
         PlayerInfo.Instance.newUnclockedBattleCards.Add("fireball");
         CombatManager.Instance.playerData = new CombatManager.PlayerData { power = 3 };
 

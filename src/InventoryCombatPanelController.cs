@@ -140,7 +140,11 @@ public class InventoryCombatPanelController : MonoBehaviour {
     public void SelectSkill(BattleCard card) {
         // A card that is already equipped in any slot is ignored, so no card fills two slots.
         if(PlayerInfo.Instance.battleCards.Find(x => x == card.gameObject) == null) {
-            PlayerInfo.Instance.battleCards[currentSlotID] = card.gameObject;
+            if(currentSlotID < PlayerInfo.Instance.battleCards.Count) {
+                PlayerInfo.Instance.battleCards[currentSlotID] = card.gameObject;
+            } else {
+                PlayerInfo.Instance.battleCards.Add(card.gameObject);
+            }
 
             // After a fill, the selection moves to the next slot and wraps to 0 after the last
             // icon.

@@ -4,7 +4,6 @@ using System.Linq;
 
 using Xunit;
 
-// Each test runs the example afresh and finds its jobs' results in the output.
 public class Jobs {
     static void Shows(params string[] results) {
         var output = new StringWriter();
@@ -21,7 +20,7 @@ public class Jobs {
 
     [Fact]
     public void CombatPanelOpensWithLabelsIconsAndSlotAndSlidesUpFromCombat() => Shows(
-        "book_flip|Canvas|Effects|CombatPanel|Filters|Offensive_label OFFENSIVE|Buff_label BUFF|Defence_label DEFENCE|Back_label Back|PlayerIconsParent  y=420|PlayerIcons0 combat_strike|PlayerIcons1 combat_poison|PlayerIcons2 combat_weaken|PlayerIconIndicators0|CombatButton", " y=-50|ChangeButton|",
+        "book_flip|Canvas|Effects|CombatPanel|Filters|Offensive_label OFFENSIVE|Buff_label BUFF|Defence_label DEFENCE|Back_label Back|PlayerIconsParent  y=420|PlayerIcons0 combat_strike|PlayerIcons1 combat_poison|PlayerIconIndicators0|CombatButton", " y=-50|ChangeButton|",
         "> press change|Canvas|Effects|CombatPanel|Offensive_label", "y=80.425|PlayerIcons0",
         "> 40 steps later|Canvas|Effects|CombatPanel|Filters|", "Burns for 23.|Offensive_label OFFENSIVE|Buff_label BUFF|Defence_label DEFENCE|Back_label Back|PlayerIconsParent  y=420");
 
@@ -35,7 +34,7 @@ public class Jobs {
 
     [Fact]
     public void EquippingFillsTheSlotOnceAndMovesOnWrapping() => Shows(
-        "|PlayerIcons2 combat_weaken|PlayerIconIndicators2|",
+        "|PlayerIcons1 combat_poison|PlayerIconIndicators2|",
         "|PlayerIcons2 combat_fireball|PlayerIconIndicators0|");
 
     [Fact]
