@@ -48,7 +48,7 @@ public class Scene {
             PlayerInfo.Instance.unlockedBattleCards.Add(cards[i].name);
         }
         PlayerInfo.Instance.battleCards.AddRange(cards.Take(2).Select(card => card.gameObject));
-        PlayerInfo.Instance.newUnclockedBattleCards.Add("fireball");
+        PlayerInfo.Instance.newUnlockedBattleCards.Add("fireball");
         CombatManager.Instance.playerData = new CombatManager.PlayerData { power = 3 };
 
         var items = new[] { "potion", "map", "key" }.Select(name => Add<Item>(null, name)).ToArray();

@@ -90,7 +90,7 @@ public class InventoryCombatPanelController : MonoBehaviour {
         unlockedView.SetActive(true);
 
         // Old entries are destroyed first so that switching filters does not stack lists.
-        ClearUnclockedSkills();
+        ClearUnlockedSkills();
 
         var battleCards = new List<string>();
         foreach(var cardName in PlayerInfo.Instance.unlockedBattleCards) {
@@ -121,7 +121,7 @@ public class InventoryCombatPanelController : MonoBehaviour {
         }
     }
 
-    void ClearUnclockedSkills() {
+    void ClearUnlockedSkills() {
         foreach(var skill in unlockedSkills) {
             Destroy(skill);
         }

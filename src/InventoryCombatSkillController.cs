@@ -26,9 +26,9 @@ public class InventoryCombatSkillController : MonoBehaviour {
 
         // Showing a card clears its "new" flag right away, so the marker appears only the first
         // time the card is listed.
-        if(PlayerInfo.Instance.newUnclockedBattleCards.Find(x => x == name) != null) {
+        if(PlayerInfo.Instance.newUnlockedBattleCards.Find(x => x == name) != null) {
             new_icon.gameObject.SetActive(true);
-            PlayerInfo.Instance.newUnclockedBattleCards.Remove(name);
+            PlayerInfo.Instance.newUnlockedBattleCards.Remove(name);
         } else {
             new_icon.gameObject.SetActive(false);
         }

@@ -7,7 +7,7 @@ public class PlayerInfo : MonoBehaviour {
 
     public List<GameObject> battleCards = new List<GameObject>();
     public List<string> unlockedBattleCards = new List<string>();
-    public List<string> newUnclockedBattleCards = new List<string>();
+    public List<string> newUnlockedBattleCards = new List<string>();
     public List<int> permanentEffects = new List<int>();
 
     void Awake() {
