@@ -84,7 +84,7 @@ public class InventoryCombatPanelController : MonoBehaviour {
 
         // The type must match a CardType name exactly, or Enum.Parse throws before any view is
         // changed.
-        BattleCard.CardType cartType = (BattleCard.CardType)Enum.Parse(typeof(BattleCard.CardType), type);
+        BattleCard.CardType cardType = (BattleCard.CardType)Enum.Parse(typeof(BattleCard.CardType), type);
 
         filters.SetActive(false);
         unlockedView.SetActive(true);
@@ -96,9 +96,9 @@ public class InventoryCombatPanelController : MonoBehaviour {
         foreach(var cardName in PlayerInfo.Instance.unlockedBattleCards) {
             var card = Resources.Load<BattleCard>($"BattleCards/{cardName}");
 
-            if(card.card_type == cartType) {
+            if(card.card_type == cardType) {
                 battleCards.Add(cardName);
-            } else if(cartType == BattleCard.CardType.Debuff && card.card_type == BattleCard.CardType.Augment) {
+            } else if(cardType == BattleCard.CardType.Debuff && card.card_type == BattleCard.CardType.Augment) {
                 battleCards.Add(cardName);
             }
         }
