@@ -14,7 +14,7 @@ public class InventoryButtonController : MonoBehaviour {
     IEnumerator OpenPanel() {
         // The method name comes from the button's object name, so a button named "CombatButton"
         // calls "OpenCombatPanel"; renaming the object changes which method runs.
-        string panel = "Open" + name.ToString().Replace("Button", string.Empty) + "Panel";
+        string panel = "Open" + name.Replace("Button", string.Empty) + "Panel";
         InventoryPanelController.Instance.Invoke(panel, 0);
 
         // Waiting one step lets the panel open before the page-turn sound plays.
